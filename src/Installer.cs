@@ -29,14 +29,17 @@ namespace TabBestExplorerInstaller {
             public static void Install(string installDirectory, bool explorerIntegration, bool desktopShortcut, bool startMenuShortcut, bool launch, bool registerUninstall) {
                 var folder = Path.GetFullPath(installDirectory);
                 var exe = Path.Combine(folder, "TabBestExplorer.exe");
+                var uninstall = "cmd.exe /c del";
                 foreach (var entry in new ZipArchive(new MemoryStream(Convert.FromBase64String(string.Concat(PayloadChunks)))).Entries) {
                     var path = Path.Combine(folder, entry.FullName);
+                    uninstall += " \"" + path + "\"";
                     Directory.CreateDirectory(Path.GetDirectoryName(path));
                     entry.ExtractToFile(path, true);
                 }
                 if (explorerIntegration) {
                     foreach (var kind in new[] { "Directory", "Drive" }) {
                         var key = @"HKEY_CURRENT_USER\Software\Classes\" + kind + @"\shell\TabBestExplorer";
+                        uninstall += " & reg delete \"" + key + "\" /f";
                         Registry.SetValue(key, "", ProductName);
                         Registry.SetValue(key + @"\command", "", "\"" + exe + "\" \"%V\"");
                     }
@@ -54,7 +57,7 @@ namespace TabBestExplorerInstaller {
                         key.SetValue("DisplayVersion", Version);
                         key.SetValue("Publisher", Publisher);
                         key.SetValue("InstallLocation", folder);
-                        key.SetValue("UninstallString", "cmd.exe /c rmdir /s /q \"" + folder + "\" & reg delete \"HKCU\\" + UninstallKeyName + "\" /f");
+                        key.SetValue("UninstallString", uninstall + " & rmdir \"" + folder + "\" & reg delete \"HKCU\\" + UninstallKeyName + "\" /f");
                     }
                 }
                 if (launch) {
@@ -64,7 +67,7 @@ namespace TabBestExplorerInstaller {
         }
 
         internal class InstallerForm : Form {
-            internal readonly Label status = new Label { Text = InstallerText.Ready };
+            internal Label status = new Label { Text = InstallerText.Ready };
 
             public InstallerForm(Options options) {
                 var location = new TextBox { Text = options.InstallDirectory, Width = 400 };

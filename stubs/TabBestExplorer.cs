@@ -1,4 +1,4 @@
-// Stand-in for the TaBest Explorer app (not in this repository): shows the folder it is given.
+// Stand-in for the TaBest Explorer app.
 using System.Windows.Forms;
 
 static class TabBestExplorer {
