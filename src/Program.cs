@@ -1,8 +1,6 @@
 using System;
 using System.IO;
-using System.IO.Compression;
 using System.Windows.Forms;
-using Microsoft.Win32;
 
 namespace TabBestExplorerInstaller
 {
